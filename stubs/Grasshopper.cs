@@ -71,12 +71,12 @@ namespace Grasshopper.Kernel
         public abstract Guid ComponentGuid { get; }
 
         /// <summary>
-        /// Solves once with the inputs given as text by parameter name and returns the outputs by
-        /// index: null where unset, a list for a list output.
+        /// Solves once with the inputs given as name=value text and returns the outputs by index:
+        /// null where unset, a list for a list output.
         /// </summary>
-        public object[] Solve(IDictionary<string, string> inputs)
+        public object[] Solve(params string[] inputs)
         {
-            var access = new DataAccess(this, inputs);
+            var access = new DataAccess(this, inputs.Select(i => i.Split(new[] { '=' }, 2)).ToDictionary(p => p[0], p => p[1]));
             SolveInstance(access);
             return access.Outputs;
         }

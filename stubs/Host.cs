@@ -40,7 +40,7 @@ namespace Grasshopper
             if (args.Length < 3) return;
 
             var component = components.Single(c => c.Name == args[2]);
-            var outputs = component.Solve(args.Skip(3).Select(a => a.Split(new[] { '=' }, 2)).ToDictionary(p => p[0], p => p[1]));
+            var outputs = component.Solve(args.Skip(3).ToArray());
             for (var i = 0; i < outputs.Length; i++)
             {
                 var items = outputs[i] as IList ?? new[] { outputs[i] ?? "unset" };

@@ -22,7 +22,7 @@ namespace PeltaLor
         public PeltaLorTests() => RhinoDoc.ActiveDoc = new RhinoDoc();
 
         private static object[] Solve(string component, params string[] inputs) =>
-            Plugin.Components.Single(c => c.Name == component).Solve(inputs.Select(i => i.Split('=')).ToDictionary(p => p[0], p => p[1]));
+            Plugin.Components.Single(c => c.Name == component).Solve(inputs);
 
         [Fact]
         public void LoadsPluginInfoAndFourComponents()
