@@ -43,7 +43,8 @@ namespace PeltaLor
             string filepath = string.Empty;
             DA.GetData(1, ref filepath);
             Plane plane = Plane.Unset;
-            DA.GetData(2, ref plane); double width = 0, height = 0;
+            DA.GetData(2, ref plane);
+            double width = 0, height = 0;
             DA.GetData(3, ref width);
             DA.GetData(4, ref height);
             if (string.IsNullOrEmpty(filepath)) return;
